@@ -1,0 +1,9 @@
+namespace taldario.PDFCreator.Setup.GUI.Installer
+{
+    public enum ExitReason
+    {
+        Success,
+        Cancelled,
+        Error
+    }
+}

@@ -1,0 +1,8 @@
+namespace taldario.PDFCreator.Setup.GUI.Installer
+{
+    public enum SetupResult
+    {
+        Success,
+        Failed
+    }
+}

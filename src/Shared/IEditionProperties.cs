@@ -1,0 +1,9 @@
+namespace taldario.PDFCreator.Setup.Shared
+{
+    public interface IEditionProperties
+    {
+        bool InstallPrinter { get; }
+
+        bool IsServerEdition { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace taldario.PDFCreator.Setup.Shared
+{
+    public interface IPrinterHelper
+    {
+        IEnumerable<string> GetPdfCreatorPrinters();
+    }
+}

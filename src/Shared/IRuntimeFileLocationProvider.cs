@@ -1,0 +1,7 @@
+namespace taldario.PDFCreator.Setup.Shared
+{
+    public interface IRuntimeFileLocationProvider
+    {
+        string PrinterHelperPath { get; }
+    }
+}
