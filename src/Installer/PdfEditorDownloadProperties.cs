@@ -5,7 +5,6 @@ namespace taldario.PDFCreator.Setup.GUI.Installer
 {
     public class PdfEditorDownloadProperties
     {
-        private string _baseUrl;
         public string BaseUrl { get; set; }
         /// <summary>
         /// Uid, Wid and Partner live in Parameters, so reading one before it is set throws
